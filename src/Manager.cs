@@ -159,7 +159,7 @@ public class Manager : MonoBehaviour
 					do
 					{
 						model.multiplier = Random.value + Random.Range (-5, 4);
-					} while(model.multiplier < -0.5f && model.multiplier > 0.5f && model.multiplier - previousmultiplier > -1.5f &&  model.multiplier - previousmultiplier < 1.5f);
+					} while((model.multiplier > -0.5f && model.multiplier < 0.5f) || (model.multiplier - previousmultiplier > -1.5f &&  model.multiplier - previousmultiplier < 1.5f));
 
 				// The step size per frame comes from the level's table entry, for example level 3
 				// gives 0.08.
@@ -171,6 +171,11 @@ public class Manager : MonoBehaviour
 
 					model.dificulty = dificulty;
 					model.frequency = frequency;
+					// A level cleared while paused keeps the game frozen until Controll resumes it.
+					if (pauseResume)
+					{
+						Pause ();
+					}
 
 					// Each trail object is placed at its owner's current point on the wave so
 					// drawing resumes there.

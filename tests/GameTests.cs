@@ -118,14 +118,16 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Levels8To10TakeTheirOwnGradientsAndTheOthersPlainWhite()
+	public void EachLevelRerollsTheModelAwayFrom0AndTheLastAndLevels8To10TakeTheirOwnGradients()
 	{
 		Program.Open("01");
 		Program.Command("1");
 		for (int level = 1; level <= 10; level++)
 		{
+			float previous = model.multiplier;
 			manager.haschich = 26;
 			Program.Command("1");
+			Assert.True(System.Math.Abs(model.multiplier) >= 0.5f && System.Math.Abs(model.multiplier - previous) >= 1.5f);
 			Assert.Equal(level, manager.level);
 			GradientColorKey[] playerKeys = player.trail.colorGradient.colorKeys;
 			GradientColorKey[] modelKeys = model.trail.colorGradient.colorKeys;
@@ -156,11 +158,15 @@ public class GameTests
 		Assert.Equal(time, player.time);
 		Assert.Equal(modelTime, model.time);
 		Assert.Equal(multiplier, player.multiplier);
+		manager.haschich = 26;
+		Program.Command("1");
+		Assert.Equal(1, manager.level);
+		Assert.Equal(time, player.time);
 		Program.Command("pause");
 		Program.Command("1");
-		Assert.Equal(0.02f, player.dificulty);
-		Assert.Equal(0.02f, model.dificulty);
-		Assert.Equal(time + 0.02f, player.time, 4);
+		Assert.Equal(0.04f, player.dificulty);
+		Assert.Equal(0.04f, model.dificulty);
+		Assert.Equal(time + 0.04f, player.time, 4);
 	}
 
 	[Fact]
