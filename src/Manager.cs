@@ -104,13 +104,13 @@ public class Manager : MonoBehaviour
 					player.trail.Clear();
 					model.trail.Clear();
 				float a = 1f;
-				Gradient is_normal2 = new Gradient();
-				is_normal2.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a, 1.0f), new GradientAlphaKey(a, 0.0f)});
+				Gradient whiteGradient = new Gradient();
+				whiteGradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a, 1.0f), new GradientAlphaKey(a, 0.0f)});
 
 				// The plain white gradient is applied for every level, then replaced for levels 8
 				// to 10.
-				player.trail.colorGradient = is_normal2;
-				model.trail.colorGradient = is_normal2;
+				player.trail.colorGradient = whiteGradient;
+				model.trail.colorGradient = whiteGradient;
 
 					player.changeColor(level);
 					model.changeColor(level);
