@@ -103,9 +103,8 @@ public class Manager : MonoBehaviour
 					// moved in below.
 					player.trail.Clear();
 					model.trail.Clear();
-				float a = 1f;
 				Gradient whiteGradient = new Gradient();
-				whiteGradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a, 1.0f), new GradientAlphaKey(a, 0.0f)});
+				whiteGradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 				// The plain white gradient is applied for every level, then replaced for levels 8
 				// to 10.
@@ -117,37 +116,34 @@ public class Manager : MonoBehaviour
 				
 				if (level == 8) 
 					{
-						float a8 = 1f;
 						Gradient gradient = new Gradient();
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.magenta, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a8, 1.0f), new GradientAlphaKey(a8, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.magenta, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 						player.trail.colorGradient = gradient;
 
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.magenta, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a8, 1.0f), new GradientAlphaKey(a8, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.magenta, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 						model.trail.colorGradient = gradient;
 					}
 
 				if (level == 9) 
 					{
-						float a9 = 1f;
 						Gradient gradient = new Gradient();
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.black, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.black, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.black, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.black, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a9, 1.0f), new GradientAlphaKey(a9, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.black, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.black, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.black, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.black, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 						player.trail.colorGradient = gradient;
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.white, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.white, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.white, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.white, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a9, 1.0f), new GradientAlphaKey(a9, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.white, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.white, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.white, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.white, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 						model.trail.colorGradient = gradient;
 					}
 
 				if (level == 10) 
 					{
 
-						float a10 = 1f;
 						Gradient gradient = new Gradient();
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.green, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a10, 1.0f), new GradientAlphaKey(a10, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.white, 0), new GradientColorKey(Color.green, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 						player.trail.colorGradient = gradient;
-						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a10, 1.0f), new GradientAlphaKey(a10, 0.0f)});
+						gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0f), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.magenta, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.green, 1.0f), new GradientColorKey(Color.black, 0), new GradientColorKey(Color.magenta, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 						
 
 						model.trail.colorGradient = gradient;

@@ -33,11 +33,10 @@ public class Model : MonoBehaviour
 	void Start ()
 	{
         
-        float a = 1f;
 		trail = gameObject.GetComponent<TrailRenderer>();
 
 		Gradient gradient = new Gradient();
-		gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.red, 1.0f), new GradientColorKey(Color.black, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.red, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a, 1.0f), new GradientAlphaKey(a, 0.0f)});
+		gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.black, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.red, 1.0f), new GradientColorKey(Color.black, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.black, 0.5f), new GradientColorKey(Color.red, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 		trail.colorGradient = gradient;
 	}

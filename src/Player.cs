@@ -35,11 +35,10 @@ public class Player : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		float a = 1f;
 		trail = gameObject.GetComponent<TrailRenderer>();
 
 		Gradient gradient = new Gradient();
-		gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.red, 1.0f), new GradientColorKey(Color.white, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.red, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(a, 1.0f), new GradientAlphaKey(a, 0.0f)});
+		gradient.SetKeys(new GradientColorKey[]{new GradientColorKey(Color.white, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.red, 1.0f), new GradientColorKey(Color.white, 0.0f), new GradientColorKey(Color.red, 0.25f), new GradientColorKey(Color.white, 0.5f), new GradientColorKey(Color.red, 1.0f)},new GradientAlphaKey[]{new GradientAlphaKey(1f, 1.0f), new GradientAlphaKey(1f, 0.0f)});
 
 		trail.colorGradient = gradient;
 	}
@@ -47,9 +46,8 @@ public class Player : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		Vector3 pos = s.transform.position;
 		// Leaving the ±5.2 vertical band reloads scene "01", restarting from level 0.
-		if (pos.y > 5.2 || s.transform.position.y < -5.2)
+		if (s.transform.position.y > 5.2 || s.transform.position.y < -5.2)
 		{
 			SceneManager.LoadScene("01");
 		}
